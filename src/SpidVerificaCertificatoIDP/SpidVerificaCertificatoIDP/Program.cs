@@ -38,22 +38,30 @@ namespace SpidVerificaCertificatoIDP
 
                         string Content_String_Metadata = String.Empty;
 
-                        using (WebClient client = new WebClient())
+                        try
                         {
-
-                            if (item.EntityId.ToLower() == "https://posteid.poste.it")
+                            using (WebClient client = new WebClient())
                             {
+
+                                if (item.EntityId.ToLower() == "https://posteid.poste.it")
+                                {
+                                }
+
+                                Content_String_Metadata = client.DownloadString(item.url_metadata);
                             }
 
-                            Content_String_Metadata = client.DownloadString(item.url_metadata);
+                            document.LoadXml(Content_String_Metadata);
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine("Errore metadata " + item.EntityId + ": " + ex.Message);
+                            continue;
                         }
 
-                        document.LoadXml(Content_String_Metadata);
-
                         XmlNodeList nodes = null;
-                        nodes = document.GetElementsByTagName("ds:X509Certificate")?.Count > 0 ? document.GetElementsByTagName("ds:X509Certificate") : null;
+                        nodes = document.SelectNodes("//*[local-name()='KeyDescriptor'][@use='signing']//*[local-name()='X509Certificate']");
 
-                        if(nodes != null && !(item.certificate ?? string.Empty).TrimStart().Trim().TrimEnd().Equals(nodes[0].InnerText.TrimStart().Trim().TrimEnd()))
+                        if(nodes.Count > 0 && !(item.certificate ?? string.Empty).TrimStart().Trim().TrimEnd().Equals(nodes[0].InnerText.TrimStart().Trim().TrimEnd()))
                         {
                             item.certificate = nodes[0].InnerText;
                         }
