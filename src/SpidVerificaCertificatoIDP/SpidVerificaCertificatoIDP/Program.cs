@@ -15,8 +15,6 @@ namespace SpidVerificaCertificatoIDP
 
             Console.WriteLine("Avvio verifica certificato degli IDP");
 
-            string FileMetadata = string.Empty;
-            string resultFileMetadata = string.Empty;
             tab_idpspid item = null;
 
             List<int> listId = GetIdListIDPSpid();
@@ -32,7 +30,6 @@ namespace SpidVerificaCertificatoIDP
                         Console.WriteLine("Recuperata la lista degli IDP Spid!");
 
                         XmlDocument document = new XmlDocument();
-                        item = new tab_idpspid();
 
                         item = GetCertificate(Id, _ctx);
 
@@ -58,8 +55,7 @@ namespace SpidVerificaCertificatoIDP
                             continue;
                         }
 
-                        XmlNodeList nodes = null;
-                        nodes = document.SelectNodes("//*[local-name()='KeyDescriptor'][@use='signing']//*[local-name()='X509Certificate']");
+                        XmlNodeList nodes = document.SelectNodes("//*[local-name()='KeyDescriptor'][@use='signing']//*[local-name()='X509Certificate']");
 
                         if(nodes.Count > 0 && !(item.certificate ?? string.Empty).TrimStart().Trim().TrimEnd().Equals(nodes[0].InnerText.TrimStart().Trim().TrimEnd()))
                         {
@@ -81,9 +77,7 @@ namespace SpidVerificaCertificatoIDP
 
         private static tab_idpspid GetCertificate(int p_id, db_generale_sviluppoEntities _ctx)
         {
-            tab_idpspid element = null;
-
-            element = _ctx.tab_idpspid.Where(x => x.id_tab_idpspid == p_id).SingleOrDefault();
+            tab_idpspid element = _ctx.tab_idpspid.Where(x => x.id_tab_idpspid == p_id).SingleOrDefault();
 
             return element;
         }
