@@ -57,7 +57,7 @@ namespace SpidVerificaCertificatoIDP
 
                         XmlNodeList nodes = document.SelectNodes("//*[local-name()='KeyDescriptor'][@use='signing']//*[local-name()='X509Certificate']");
 
-                        if(nodes.Count > 0 && !(item.certificate ?? string.Empty).TrimStart().Trim().TrimEnd().Equals(nodes[0].InnerText.TrimStart().Trim().TrimEnd()))
+                        if(nodes.Count > 0 && !(item.certificate ?? string.Empty).Trim().Equals(nodes[0].InnerText.Trim()))
                         {
                             item.certificate = nodes[0].InnerText;
                         }
