@@ -75,9 +75,9 @@ namespace SpidVerificaCertificatoIDP
             Console.ReadKey();
         }
 
-        private static tab_idpspid GetCertificate(int p_id, db_generale_sviluppoEntities _ctx)
+        private static tab_idpspid GetCertificate(int p_id, db_generale_sviluppoEntities p_ctx)
         {
-            tab_idpspid element = _ctx.tab_idpspid.Where(x => x.id_tab_idpspid == p_id).SingleOrDefault();
+            tab_idpspid element = p_ctx.tab_idpspid.Where(x => x.id_tab_idpspid == p_id).SingleOrDefault();
 
             return element;
         }
